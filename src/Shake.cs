@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections;
+
+public class Shake : MonoBehaviour {
+	
+	public bool shakeNow;
+	public float shakeTime;
+	public float shakeDist;
+	public Vector3 naturalPos; 
+	
+	// Update is called once per frame
+	void Update () {
+	
+		// Setting shakeNow starts one shake. The flag clears at once, so each set fires exactly
+		// once.
+		if(shakeNow){
+			shakeNow = false;
+			StartCoroutine(Shakem(shakeTime,shakeDist));
+		}
+	}
+	
+	IEnumerator Shakem(float shakeTime, float shakeDistance)
+    {
+		float endTime = Time.time;
+        naturalPos = transform.position;
+        while(Time.time < endTime + shakeTime)
+        {
+			
+            // Jitter is random within a sphere around the start position, so z moves as well.
+            transform.position = naturalPos + Random.insideUnitSphere * shakeDistance;
+            yield return null;
+        }
+		transform.position = naturalPos;
+    }
+}
