@@ -29,7 +29,7 @@ class Program {
 			case "contact":
 				GameObject other = new GameObject("Contact");
 				other.tag = word[2];
-				Engine.scene.First(g => g.name == word[1]).SendMessage("OnTriggerEnter2D", other.AddComponent<Collider2D>());
+				Engine.scene.FirstOrDefault(g => g.name == word[1])?.SendMessage("OnTriggerEnter2D", other.AddComponent<Collider2D>());
 				break;
 			case "wait":
 				frames = (int)Math.Round(Number(word[1]) / 0.02f);
@@ -58,7 +58,10 @@ class Program {
 				Console.WriteLine("level asked: " + level);
 				Application.levelAsked = null;
 				// Level index 2 is the first mission, where MenuController's restart goes.
-				Load(level == "2" ? "Level01" : level);
+				if (Load(level == "2" ? "Level01" : level)) {
+					Engine.Frame(0.02f);
+					Print();
+				}
 			}
 		}
 	}
@@ -87,11 +90,11 @@ class Program {
 		return bleep;
 	}
 	
-	// Makes the scene's objects, as the engine does when it loads a scene, and shows its first
-	// frame; the music player lives on from scene to scene.
-	static void Load (string level) {
+	// Makes the scene's objects, as the engine does when it loads a scene; the music player lives
+	// on from scene to scene.
+	static bool Load (string level) {
 		string[] known = { "MainMenu", "LevelSLCT", "LevelBrif01", "Level01", "LevelSum", "Results" };
-		if (!known.Contains(level)) return;
+		if (!known.Contains(level)) return false;
 		Console.WriteLine("loading " + level);
 		Engine.scene.RemoveAll(g => g.tag != "MusicPlayer");
 		Time.timeScale = 1;
@@ -181,7 +184,6 @@ class Program {
 			results.restartBtn.pixelInset = new Rect(300, 100, 200, 80);
 			break;
 		}
-		Engine.Frame(0.02f);
-		Print();
+		return true;
 	}
 }
