@@ -13,6 +13,7 @@ class Program {
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			string[] word = line.Split(' ');
+			// An input's own frame, and one that shows what it did.
 			int frames = 2;
 			Console.WriteLine("> " + line);
 			switch (word[0]) {
