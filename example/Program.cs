@@ -141,8 +141,9 @@ class Program {
 			brief.leaderBoardID = "LEVEL01";
 			break;
 		case "Level01":
-			camera.AddComponent<Shake>().shakeTime = 0.5f;
-			camera.GetComponent<Shake>().shakeDist = 0.2f;
+			Shake shake = camera.AddComponent<Shake>();
+			shake.shakeTime = 0.5f;
+			shake.shakeDist = 0.2f;
 			Make("GameController", "GameController").AddComponent<GameController>();
 			Louncher launcher = Make("Launcher").AddComponent<Louncher>();
 			launcher.transform.position = new Vector3(0, -4, 0);

@@ -152,7 +152,7 @@ public static class Engine {
 			}
 		}
 		foreach (MonoBehaviour script in scripts) Call(script, "FixedUpdate");
-		foreach (GameObject g in scene.ToList()) {
+		foreach (GameObject g in scene) {
 			Rigidbody2D body = g.GetComponent<Rigidbody2D>();
 			if (body != null) g.transform.position += (Vector3)body.velocity * Time.deltaTime;
 		}
