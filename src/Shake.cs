@@ -7,6 +7,7 @@ public class Shake : MonoBehaviour {
 	public float shakeTime;
 	public float shakeDist;
 	public Vector3 naturalPos; 
+	int shakes;
 	
 	// Update is called once per frame
 	void Update () {
@@ -22,7 +23,8 @@ public class Shake : MonoBehaviour {
 	IEnumerator Shakem(float shakeTime, float shakeDistance)
     {
 		float endTime = Time.time;
-        naturalPos = transform.position;
+        if(shakes++ == 0)
+            naturalPos = transform.position;
         while(Time.time < endTime + shakeTime)
         {
 			
@@ -30,6 +32,7 @@ public class Shake : MonoBehaviour {
             transform.position = naturalPos + Random.insideUnitSphere * shakeDistance;
             yield return null;
         }
-		transform.position = naturalPos;
+		if(--shakes == 0)
+			transform.position = naturalPos;
     }
 }

@@ -204,6 +204,11 @@ public class JobTests : Scene {
 		Assert.InRange(shake.transform.position.x, 0.7f, 1.3f);
 		Frames(30);
 		Assert.Equal(new Vector3(1, 2, -10), shake.transform.position);
+		shake.shakeNow = true;
+		Frames(10);
+		shake.shakeNow = true;
+		Frames(40);
+		Assert.Equal(new Vector3(1, 2, -10), shake.transform.position);
 		SunLightMover sun = Make("sun").AddComponent<SunLightMover>();
 		sun.maxMovement = 0.5f;
 		sun.moveSpeed = 1;
