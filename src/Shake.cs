@@ -22,10 +22,10 @@ public class Shake : MonoBehaviour {
 	
 	IEnumerator Shakem(float shakeTime, float shakeDistance)
     {
-		float endTime = Time.time;
+		float startTime = Time.time;
         if(shakes++ == 0)
             naturalPos = transform.position;
-        while(Time.time < endTime + shakeTime)
+        while(Time.time < startTime + shakeTime)
         {
 			
             // Jitter is random within a sphere around the start position, so z moves as well.
